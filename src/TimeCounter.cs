@@ -13,6 +13,7 @@ public class TimeCounter : MonoBehaviour {
 
         if (PlayerPrefs.GetInt("FreeMode") == 1)
         {
+            SetLevelTimeForFreeMode(PlayerPrefs.GetInt("LevelID"));
         }    
         else
         {
@@ -38,6 +39,8 @@ public class TimeCounter : MonoBehaviour {
         else if ((timeText.text.Contains("00:00") || timeText.text == "0:00"))
         {
             CancelInvoke("Counter");
+            PlayerPrefs.SetString("GameOver", "Time'sUp");
+            Application.LoadLevel("GameOver");
         }
     }
 

@@ -25,7 +25,7 @@ public class UIManager : MonoBehaviour {
     }
 
 
-	void start () {
+	void Start () {
        
         ShowObjective(PlayerPrefs.GetInt("LevelID"));
 
