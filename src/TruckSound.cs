@@ -16,6 +16,7 @@ public class TruckSound : MonoBehaviour
     void Update()
     {
         pitchModifier = maxPitch - minPitch;
+        currentSpeed = GetComponent<Rigidbody>().velocity.magnitude;
 
        
         // Pitch rises linearly from 0.5 at speed 0 to 1.5 at 20. For example, speed 10 gives 1.0,

@@ -57,6 +57,7 @@ public class VehicleIndicator : MonoBehaviour
         // The pair is cleared only on an exit after both slots are filled.
         if (!collider.transform.parent.tag.Contains("Task") && cubeIds[0] != 0 && cubeIds[1] != 0)
         {
+            Debug.Log("Turn: " + Turn());
 
 
             cubeIds[0] = 0;
