@@ -223,12 +223,13 @@ namespace UnityEngine
 
 		public static void LoadLevel(string name)
 		{
-			if (Array.IndexOf(Host.BuildOrder, name) < 0)
+			int index = Array.IndexOf(Host.BuildOrder, name);
+			if (index < 0)
 			{
 				Debug.Log("Scene '" + name + "' couldn't be loaded because it is not in the build order");
 				return;
 			}
-			LoadLevel(Array.IndexOf(Host.BuildOrder, name));
+			LoadLevel(index);
 		}
 
 		/// <summary>
