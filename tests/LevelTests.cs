@@ -29,19 +29,20 @@ public class LevelTests : SceneTest
 	public void DialogsCloseOpenAndSetTheTimeScale()
 	{
 		Open("Level");
+		string[] dialogs = { "ObjectiveDialog", "ObjectiveImage", "Hint", "PauseDialog" };
 
 		Press("UIManager", "OnObjectiveOK");
-		Assert.Equal("Hint", Shown("ObjectiveDialog", "ObjectiveImage", "Hint", "PauseDialog"));
+		Assert.Equal("Hint", Shown(dialogs));
 		Assert.Equal(1, Time.timeScale);
 		Press("UIManager", "pausedialog");
-		Assert.Equal("Hint PauseDialog", Shown("ObjectiveDialog", "ObjectiveImage", "Hint", "PauseDialog"));
+		Assert.Equal("Hint PauseDialog", Shown(dialogs));
 		Assert.Equal(0, Time.timeScale);
 		Press("UIManager", "OnResume");
-		Assert.Equal("Hint", Shown("ObjectiveDialog", "ObjectiveImage", "Hint", "PauseDialog"));
+		Assert.Equal("Hint", Shown(dialogs));
 		Assert.Equal(1, Time.timeScale);
 		Press("UIManager", "pausedialog");
 		Press("UIManager", "OnHintOK");
-		Assert.Equal("PauseDialog", Shown("ObjectiveDialog", "ObjectiveImage", "Hint", "PauseDialog"));
+		Assert.Equal("PauseDialog", Shown(dialogs));
 		Assert.Equal(1, Time.timeScale);
 	}
 

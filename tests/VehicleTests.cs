@@ -18,15 +18,16 @@ public class VehicleTests : SceneTest
 	public void EachHitHidesTheLastHeartUntilTheRunEndsAsCrashed()
 	{
 		Open("Level");
+		string[] hearts = { "Heart1", "Heart2", "Heart3", "Heart4", "Heart5" };
 
 		Bus().SendMessage("OnCollisionEnter", new Collision(GameObject.Find("TrafficCar")));
-		Assert.Equal("Heart1 Heart2 Heart3 Heart4", Shown("Heart1", "Heart2", "Heart3", "Heart4", "Heart5"));
+		Assert.Equal("Heart1 Heart2 Heart3 Heart4", Shown(hearts));
 		Bus().SendMessage("OnCollisionEnter", new Collision(GameObject.Find("Junction")));
 		Bus().SendMessage("OnCollisionEnter", new Collision(GameObject.Find("Stone")));
-		Assert.Equal("Heart1 Heart2 Heart3", Shown("Heart1", "Heart2", "Heart3", "Heart4", "Heart5"));
+		Assert.Equal("Heart1 Heart2 Heart3", Shown(hearts));
 		Bus().SendMessage("OnCollisionEnter", new Collision(GameObject.Find("Stone")));
 		Bus().SendMessage("OnCollisionEnter", new Collision(GameObject.Find("Stone")));
-		Assert.Equal("Heart1", Shown("Heart1", "Heart2", "Heart3", "Heart4", "Heart5"));
+		Assert.Equal("Heart1", Shown(hearts));
 		Assert.Equal("Level", Application.loadedLevelName);
 
 		Bus().SendMessage("OnCollisionEnter", new Collision(GameObject.Find("TrafficCar")));
