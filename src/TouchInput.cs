@@ -128,7 +128,8 @@ public class TouchInput : MonoBehaviour
         XrotationSpeed = 0.06f;
         YrotationSpeed = 0.06f;
 
-        if (Input.GetMouseButtonDown(0))
+        // A touch presses the simulated mouse too, so only a press with no touch arms this path.
+        if (Input.GetMouseButtonDown(0) && Input.touchCount == 0)
         {
             mouseDonw = true;
             offsetX = Input.mousePosition.x;

@@ -5,6 +5,6 @@ using UnityEngine;
 /// </summary>
 public class VehicleDamage : MonoBehaviour
 {
-	// Static, so it outlives a scene load; a restart sets it back to 4.
+	// Static, so it outlives a scene load; each level's start sets it back to 4.
 	public static int count = 4;
 }

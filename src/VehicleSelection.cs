@@ -22,7 +22,7 @@ public class VehicleSelection : MonoBehaviour
     void Start()
     {
         index = 0;
-        Texture t = carBody.GetComponent<Texture>();
+        Texture t = carBody.GetComponent<Renderer>().material.mainTexture;
         audiosource = Camera.main.gameObject.transform.GetComponent<AudioSource>();
         // index addresses both mainTexture and strengthImage, so both arrays need equal length.
         strengthImage[index].SetActive(true);

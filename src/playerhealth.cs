@@ -9,7 +9,8 @@ public GameObject[] hearts;
 
 	private bool flag;
 	void Start () {
-	
+		// The count outlives a scene load, so each level starts on all five hearts.
+		VehicleDamage.count = 4;
 	}
 
 	IEnumerator Delay(float waittime)
@@ -25,7 +26,7 @@ public GameObject[] hearts;
 		if (collision.gameObject.tag.Equals("Stone")||collision.gameObject.tag.Equals("TrafficCar"))
 		{
 			// VehicleDamage.count indexes the last visible heart, so hearts needs count+1 entries:
-			// five after a restart sets 4. A hit at count 0 drops it to -1 and ends the game.
+			// five after Start sets 4. A hit at count 0 drops it to -1 and ends the game.
 			hearts[VehicleDamage.count].SetActive(false);
 			StartCoroutine (Delay (5));
 			VehicleDamage.count--;

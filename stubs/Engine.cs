@@ -47,8 +47,15 @@ namespace UnityEngine
 			return component;
 		}
 
+		/// <summary>
+		/// Only a component type or an interface can be asked for; any other type throws.
+		/// </summary>
 		public T GetComponent<T>()
 		{
+			if (!typeof(Component).IsAssignableFrom(typeof(T)) && !typeof(T).IsInterface)
+			{
+				throw new ArgumentException(typeof(T).Name + " is neither a Component nor an interface, so GetComponent can't look it up");
+			}
 			return components.OfType<T>().FirstOrDefault();
 		}
 

@@ -66,9 +66,16 @@ namespace UnityEngine
 			Input.wasHeld = Input.held;
 		}
 
+		/// <summary>
+		/// As on a device, where the mouse is simulated with touches: the first touch moves the mouse and
+		/// holds its left button until it ends or the last touch is gone.
+		/// </summary>
 		public static void SetTouches(params Touch[] touches)
 		{
+			bool touched = Input.touchCount > 0;
 			Input.touches = touches;
+			if (touches.Length > 0) SetMouse(new Vector3(touches[0].position.x, touches[0].position.y, 0), touches[0].phase != TouchPhase.Ended && touches[0].phase != TouchPhase.Canceled);
+			else if (touched) Input.held = false;
 		}
 
 		/// <summary>

@@ -33,6 +33,12 @@ public class VehicleTests : SceneTest
 		Bus().SendMessage("OnCollisionEnter", new Collision(GameObject.Find("TrafficCar")));
 		Assert.Equal("Crashed", PlayerPrefs.GetString("GameOver"));
 		Assert.Equal("GameOver", Application.loadedLevelName);
+
+		// The next level, reached through Home, starts on all five hearts.
+		Press("GameOver", "OnHome");
+		Open("Level");
+		Bus().SendMessage("OnCollisionEnter", new Collision(GameObject.Find("Stone")));
+		Assert.Equal("Heart1 Heart2 Heart3 Heart4", Shown(hearts));
 	}
 
 	[Fact]
