@@ -22,7 +22,7 @@ public class TouchInput : MonoBehaviour
     float XrotationSpeed = 1F;
     float YrotationSpeed = 1F;
     public int fingerId = -1;
-    private bool mouseDonw;
+    private bool mouseDown;
     private float offsetX;
     private float offsetY;
     public void Update()
@@ -131,21 +131,21 @@ public class TouchInput : MonoBehaviour
         // A touch presses the simulated mouse too, so only a press with no touch arms this path.
         if (Input.GetMouseButtonDown(0) && Input.touchCount == 0)
         {
-            mouseDonw = true;
+            mouseDown = true;
             offsetX = Input.mousePosition.x;
             offsetY = Input.mousePosition.y;
         }
 
         if (Input.GetMouseButtonUp(0))
         {
-            mouseDonw = false;
+            mouseDown = false;
             offsetX = 0f;
             offsetY = 0f;
 
 
         }
 
-        if (mouseDonw)
+        if (mouseDown)
         {
             // The offset is measured from the press point, not from the previous frame, so holding
             // the mouse 100 pixels right adds 6 degrees every frame until the clamp.
