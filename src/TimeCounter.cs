@@ -22,8 +22,7 @@ public class TimeCounter : MonoBehaviour {
 
         
         // Start assumes the label holds "m:ss" with a colon; with no colon, minSec[1] throws.
-        string text = timeText.text;
-        string[] minSec = text.Split(':');
+        string[] minSec = timeText.text.Split(':');
         minutesString = minSec[0];
         secondsString = minSec[1];
     }
