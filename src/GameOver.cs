@@ -50,7 +50,7 @@ public class GameOver : MonoBehaviour
 		{
 			TrafficSignalViolation.SetActive (true);
 		}
-		else if (PlayerPrefs.GetString ("GameOver").Contains ("Time\'sUp"))
+		else if (PlayerPrefs.GetString ("GameOver").Contains ("Time'sUp"))
 		{
 			TimesUpDialogue.SetActive (true);
 		}
